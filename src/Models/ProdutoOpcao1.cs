@@ -1,0 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Web;
+
+namespace WebAppRestObtaNo.Models
+{
+    /// <summary>
+    /// First-level option of a product; the name ProdutoOpcao1 differs from this file name.
+    /// </summary>
+    public class ProdutoOpcao1
+    {
+        public int ProOpc1Key { get; set; }
+        public int ProOpc1ProKey { get; set; }
+        public string ProOpc1Nome { get; set; }
+    }
+}
