@@ -1,0 +1,548 @@
+// Stand-in written for this project: the SQL generation of the EF6 PostgreSQL provider (see
+// PgProviderServices.cs). It turns the command trees that EF hands over into PostgreSQL text;
+// every value goes to the command as a parameter.
+//
+// Each relational node becomes a FROM item whose columns are known by their property path
+// ("x" or, below a join, "left.x"); a variable bound to that item resolves paths to columns.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Entity.Core.Common;
+using System.Data.Entity.Core.Common.CommandTrees;
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Linq;
+using Npgsql;
+
+namespace PgEf6
+{
+    internal sealed class PgSqlGenerator : DbExpressionVisitor<string>
+    {
+        sealed class Source
+        {
+            public string Sql;
+            public List<KeyValuePair<string, string>> Columns = new List<KeyValuePair<string, string>>();
+        }
+
+        sealed class Scope
+        {
+            public string Alias;
+            public Source Source;
+        }
+
+        readonly NpgsqlCommand command;
+        readonly DbProviderManifest manifest;
+        readonly Dictionary<string, Scope> scopes = new Dictionary<string, Scope>();
+        int names;
+
+        public PgSqlGenerator(NpgsqlCommand command, DbProviderManifest manifest)
+        {
+            this.command = command;
+            this.manifest = manifest;
+        }
+
+        public string Generate(DbCommandTree tree)
+        {
+            foreach (var parameter in tree.Parameters)
+            {
+                command.Parameters.Add(new NpgsqlParameter(parameter.Key, DbTypeOf(parameter.Value)));
+            }
+
+            var query = tree as DbQueryCommandTree;
+            if (query != null)
+            {
+                var project = query.Query as DbProjectExpression;
+                if (project != null)
+                    return ProjectSql(project, null);
+                var top = Relation(query.Query);
+                var alias = NewName("T");
+                return "SELECT " + string.Join(", ", top.Columns.Select(c => Quote(alias) + "." + Quote(c.Value)))
+                    + " FROM " + top.Sql + " AS " + Quote(alias);
+            }
+
+            var insert = tree as DbInsertCommandTree;
+            if (insert != null)
+            {
+                var table = Bind(insert.Target);
+                var sql = "INSERT INTO " + table.Source.Sql;
+                if (insert.SetClauses.Count == 0)
+                    sql += " DEFAULT VALUES";
+                else
+                    sql += " (" + string.Join(", ", insert.SetClauses.Cast<DbSetClause>().Select(s => Quote(((DbPropertyExpression)s.Property).Property.Name)))
+                        + ") VALUES (" + string.Join(", ", insert.SetClauses.Cast<DbSetClause>().Select(s => s.Value.Accept(this))) + ")";
+                return sql + Returning(insert.Returning);
+            }
+
+            var update = tree as DbUpdateCommandTree;
+            if (update != null)
+            {
+                var table = Bind(update.Target);
+                return "UPDATE " + table.Source.Sql + " AS " + Quote(table.Alias)
+                    + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(s => Quote(((DbPropertyExpression)s.Property).Property.Name) + " = " + s.Value.Accept(this)))
+                    + " WHERE " + update.Predicate.Accept(this) + Returning(update.Returning);
+            }
+
+            var delete = tree as DbDeleteCommandTree;
+            if (delete != null)
+            {
+                var table = Bind(delete.Target);
+                return "DELETE FROM " + table.Source.Sql + " AS " + Quote(table.Alias) + " WHERE " + delete.Predicate.Accept(this);
+            }
+
+            throw new NotSupportedException(tree.GetType().Name);
+        }
+
+        string Returning(DbExpression returning)
+        {
+            var row = returning as DbNewInstanceExpression;
+            if (row == null)
+                return "";
+            var properties = ((RowType)row.ResultType.EdmType).Properties;
+            return " RETURNING " + string.Join(", ", row.Arguments.Select((a, i) => Quote(((DbPropertyExpression)a).Property.Name) + " AS " + Quote(properties[i].Name)));
+        }
+
+        // ---- relational nodes ----
+
+        Scope Bind(DbExpressionBinding binding)
+        {
+            return Bind(binding.VariableName, Relation(binding.Expression));
+        }
+
+        Scope Bind(string variable, Source source)
+        {
+            var scope = new Scope { Alias = NewName(variable), Source = source };
+            scopes[variable] = scope;
+            return scope;
+        }
+
+        static Source Same(Scope scope, string sql)
+        {
+            return new Source { Sql = "(" + sql + ")", Columns = scope.Source.Columns };
+        }
+
+        string From(Scope scope)
+        {
+            return " FROM " + scope.Source.Sql + " AS " + Quote(scope.Alias);
+        }
+
+        Source Relation(DbExpression e)
+        {
+            var scan = e as DbScanExpression;
+            if (scan != null)
+            {
+                var set = scan.Target;
+                var source = new Source { Sql = Quote(set.Schema ?? set.EntityContainer.Name) + "." + Quote(set.Table ?? set.Name) };
+                foreach (var p in set.ElementType.Members.OfType<EdmProperty>())
+                    source.Columns.Add(new KeyValuePair<string, string>(p.Name, p.Name));
+                return source;
+            }
+
+            var filter = e as DbFilterExpression;
+            if (filter != null)
+            {
+                var input = Bind(filter.Input);
+                return Same(input, "SELECT *" + From(input) + " WHERE " + filter.Predicate.Accept(this));
+            }
+
+            var project = e as DbProjectExpression;
+            if (project != null)
+            {
+                var source = new Source();
+                source.Sql = "(" + ProjectSql(project, source) + ")";
+                return source;
+            }
+
+            var sort = e as DbSortExpression;
+            if (sort != null)
+            {
+                var input = Bind(sort.Input);
+                return Same(input, "SELECT *" + From(input) + OrderBy(sort.SortOrder));
+            }
+
+            var limit = e as DbLimitExpression;
+            if (limit != null)
+            {
+                var sorted = limit.Argument as DbSortExpression;
+                if (sorted != null)
+                {
+                    var input = Bind(sorted.Input);
+                    return Same(input, "SELECT *" + From(input) + OrderBy(sorted.SortOrder) + " LIMIT " + limit.Limit.Accept(this));
+                }
+                var scope = Bind(NewName("L"), Relation(limit.Argument));
+                return Same(scope, "SELECT *" + From(scope) + " LIMIT " + limit.Limit.Accept(this));
+            }
+
+            var skip = e as DbSkipExpression;
+            if (skip != null)
+            {
+                var input = Bind(skip.Input);
+                return Same(input, "SELECT *" + From(input) + OrderBy(skip.SortOrder) + " OFFSET " + skip.Count.Accept(this));
+            }
+
+            var distinct = e as DbDistinctExpression;
+            if (distinct != null)
+            {
+                var scope = Bind(NewName("D"), Relation(distinct.Argument));
+                return Same(scope, "SELECT DISTINCT *" + From(scope));
+            }
+
+            var join = e as DbJoinExpression;
+            if (join != null)
+            {
+                var left = Bind(join.Left);
+                var right = Bind(join.Right);
+                var kind = join.ExpressionKind == DbExpressionKind.InnerJoin ? " INNER JOIN "
+                    : join.ExpressionKind == DbExpressionKind.LeftOuterJoin ? " LEFT OUTER JOIN " : " FULL OUTER JOIN ";
+                return Joined(new[] { join.Left.VariableName, join.Right.VariableName },
+                    left.Source.Sql + " AS " + Quote(left.Alias) + kind + right.Source.Sql + " AS " + Quote(right.Alias) + " ON " + join.JoinCondition.Accept(this));
+            }
+
+            var cross = e as DbCrossJoinExpression;
+            if (cross != null)
+            {
+                var items = cross.Inputs.Select(i => { var s = Bind(i); return s.Source.Sql + " AS " + Quote(s.Alias); }).ToList();
+                return Joined(cross.Inputs.Select(i => i.VariableName).ToArray(), string.Join(" CROSS JOIN ", items));
+            }
+
+            var apply = e as DbApplyExpression;
+            if (apply != null)
+            {
+                var input = Bind(apply.Input);
+                var applied = Bind(apply.Apply);
+                var kind = apply.ExpressionKind == DbExpressionKind.CrossApply ? " CROSS JOIN LATERAL " : " LEFT OUTER JOIN LATERAL ";
+                return Joined(new[] { apply.Input.VariableName, apply.Apply.VariableName },
+                    input.Source.Sql + " AS " + Quote(input.Alias) + kind + applied.Source.Sql + " AS " + Quote(applied.Alias)
+                    + (apply.ExpressionKind == DbExpressionKind.CrossApply ? "" : " ON TRUE"));
+            }
+
+            var group = e as DbGroupByExpression;
+            if (group != null)
+            {
+                var input = Bind(group.Input.VariableName, Relation(group.Input.Expression));
+                scopes[group.Input.GroupVariableName] = input;
+                var properties = ((RowType)((CollectionType)group.ResultType.EdmType).TypeUsage.EdmType).Properties;
+                var source = new Source();
+                var select = new List<string>();
+                var keys = group.Keys.Select(k => k.Accept(this)).ToList();
+                for (int i = 0; i < properties.Count; i++)
+                {
+                    var sql = i < keys.Count ? keys[i] : Aggregate(group.Aggregates[i - keys.Count]);
+                    select.Add(sql + " AS " + Quote(properties[i].Name));
+                    source.Columns.Add(new KeyValuePair<string, string>(properties[i].Name, properties[i].Name));
+                }
+                source.Sql = "(SELECT " + string.Join(", ", select) + From(input)
+                    + (keys.Count > 0 ? " GROUP BY " + string.Join(", ", keys) : "") + ")";
+                return source;
+            }
+
+            throw new NotSupportedException(e.ExpressionKind.ToString());
+        }
+
+        // The columns of a join are those of its inputs, renamed so that they stay apart.
+        Source Joined(string[] variables, string from)
+        {
+            var source = new Source();
+            var select = new List<string>();
+            foreach (var variable in variables)
+            {
+                var scope = scopes[variable];
+                foreach (var column in scope.Source.Columns)
+                {
+                    var name = NewName("C");
+                    select.Add(Quote(scope.Alias) + "." + Quote(column.Value) + " AS " + Quote(name));
+                    source.Columns.Add(new KeyValuePair<string, string>(variable + "." + column.Key, name));
+                }
+            }
+            source.Sql = "(SELECT " + string.Join(", ", select) + " FROM " + from + ")";
+            return source;
+        }
+
+        string ProjectSql(DbProjectExpression project, Source output)
+        {
+            Scope input;
+            string orderBy = "";
+            var sort = project.Input.Expression as DbSortExpression;
+            if (sort != null)
+            {
+                input = Bind(sort.Input);
+                scopes[project.Input.VariableName] = input;
+                orderBy = OrderBy(sort.SortOrder);
+            }
+            else
+            {
+                input = Bind(project.Input);
+            }
+
+            var select = new List<string>();
+            var row = project.Projection as DbNewInstanceExpression;
+            if (row != null && row.ResultType.EdmType is RowType)
+            {
+                var properties = ((RowType)row.ResultType.EdmType).Properties;
+                for (int i = 0; i < row.Arguments.Count; i++)
+                    Column(properties[i].Name, row.Arguments[i], select, output);
+            }
+            else
+            {
+                Column("", project.Projection, select, output);
+            }
+            return "SELECT " + string.Join(", ", select) + From(input) + orderBy;
+        }
+
+        void Column(string path, DbExpression value, List<string> select, Source output)
+        {
+            if (value.ResultType.EdmType is RowType)
+            {
+                // a whole row: all its columns, under the same path
+                string prefix;
+                var scope = Resolve(value, out prefix);
+                foreach (var column in scope.Source.Columns.Where(c => prefix == "" || c.Key.StartsWith(prefix + ".")))
+                {
+                    var key = path + "." + (prefix == "" ? column.Key : column.Key.Substring(prefix.Length + 1));
+                    var name = NewName("C");
+                    select.Add(Quote(scope.Alias) + "." + Quote(column.Value) + " AS " + Quote(name));
+                    if (output != null)
+                        output.Columns.Add(new KeyValuePair<string, string>(key, name));
+                }
+                return;
+            }
+            var columnName = path == "" ? NewName("C") : path;
+            select.Add(value.Accept(this) + " AS " + Quote(columnName));
+            if (output != null)
+                output.Columns.Add(new KeyValuePair<string, string>(path, columnName));
+        }
+
+        string OrderBy(IList<DbSortClause> clauses)
+        {
+            return " ORDER BY " + string.Join(", ", clauses.Select(c => c.Expression.Accept(this) + (c.Ascending ? " ASC" : " DESC")));
+        }
+
+        string Aggregate(DbAggregate aggregate)
+        {
+            var function = aggregate as DbFunctionAggregate;
+            if (function == null)
+                throw new NotSupportedException(aggregate.GetType().Name);
+            string name;
+            switch (function.Function.Name)
+            {
+                case "Count": name = "COUNT"; break;
+                case "BigCount": name = "COUNT"; break;
+                case "Sum": name = "SUM"; break;
+                case "Max": name = "MAX"; break;
+                case "Min": name = "MIN"; break;
+                case "Avg": name = "AVG"; break;
+                default: throw new NotSupportedException(function.Function.Name);
+            }
+            var sql = name + "(" + (function.Distinct ? "DISTINCT " : "") + string.Join(", ", function.Arguments.Select(a => a.Accept(this))) + ")";
+            if (function.Function.Name == "Count")
+                sql = "CAST(" + sql + " AS int4)";
+            return sql;
+        }
+
+        // ---- scalar nodes ----
+
+        // Finds the scope and the path below it that a chain of properties over a variable names.
+        Scope Resolve(DbExpression e, out string path)
+        {
+            var names = new List<string>();
+            while (e is DbPropertyExpression)
+            {
+                var property = (DbPropertyExpression)e;
+                names.Insert(0, property.Property.Name);
+                e = property.Instance;
+            }
+            var variable = e as DbVariableReferenceExpression;
+            if (variable == null)
+                throw new NotSupportedException(e.ExpressionKind.ToString());
+            path = string.Join(".", names);
+            return scopes[variable.VariableName];
+        }
+
+        public override string Visit(DbPropertyExpression expression)
+        {
+            string path;
+            var scope = Resolve(expression, out path);
+            var column = scope.Source.Columns.First(c => c.Key == path);
+            return Quote(scope.Alias) + "." + Quote(column.Value);
+        }
+
+        public override string Visit(DbConstantExpression expression)
+        {
+            var name = "k" + command.Parameters.Count;
+            command.Parameters.Add(new NpgsqlParameter(name, DbTypeOf(expression.ResultType)) { Value = expression.Value });
+            return "@" + name;
+        }
+
+        public override string Visit(DbParameterReferenceExpression expression)
+        {
+            return "@" + expression.ParameterName;
+        }
+
+        public override string Visit(DbNullExpression expression)
+        {
+            return "NULL";
+        }
+
+        public override string Visit(DbComparisonExpression expression)
+        {
+            string op;
+            switch (expression.ExpressionKind)
+            {
+                case DbExpressionKind.Equals: op = " = "; break;
+                case DbExpressionKind.NotEquals: op = " <> "; break;
+                case DbExpressionKind.LessThan: op = " < "; break;
+                case DbExpressionKind.LessThanOrEquals: op = " <= "; break;
+                case DbExpressionKind.GreaterThan: op = " > "; break;
+                default: op = " >= "; break;
+            }
+            return "(" + expression.Left.Accept(this) + op + expression.Right.Accept(this) + ")";
+        }
+
+        public override string Visit(DbAndExpression expression)
+        {
+            return "(" + expression.Left.Accept(this) + " AND " + expression.Right.Accept(this) + ")";
+        }
+
+        public override string Visit(DbOrExpression expression)
+        {
+            return "(" + expression.Left.Accept(this) + " OR " + expression.Right.Accept(this) + ")";
+        }
+
+        public override string Visit(DbNotExpression expression)
+        {
+            return "(NOT " + expression.Argument.Accept(this) + ")";
+        }
+
+        public override string Visit(DbIsNullExpression expression)
+        {
+            return "(" + expression.Argument.Accept(this) + " IS NULL)";
+        }
+
+        public override string Visit(DbInExpression expression)
+        {
+            if (expression.List.Count == 0)
+                return "FALSE";
+            return "(" + expression.Item.Accept(this) + " IN (" + string.Join(", ", expression.List.Select(i => i.Accept(this))) + "))";
+        }
+
+        public override string Visit(DbLikeExpression expression)
+        {
+            return "(" + expression.Argument.Accept(this) + " LIKE " + expression.Pattern.Accept(this)
+                + (expression.Escape is DbNullExpression ? "" : " ESCAPE " + expression.Escape.Accept(this)) + ")";
+        }
+
+        public override string Visit(DbCaseExpression expression)
+        {
+            var sql = "CASE";
+            for (int i = 0; i < expression.When.Count; i++)
+                sql += " WHEN " + expression.When[i].Accept(this) + " THEN " + expression.Then[i].Accept(this);
+            return sql + " ELSE " + expression.Else.Accept(this) + " END";
+        }
+
+        public override string Visit(DbCastExpression expression)
+        {
+            return "CAST(" + expression.Argument.Accept(this) + " AS " + manifest.GetStoreType(expression.ResultType).EdmType.Name + ")";
+        }
+
+        public override string Visit(DbArithmeticExpression expression)
+        {
+            if (expression.ExpressionKind == DbExpressionKind.UnaryMinus)
+                return "(-" + expression.Arguments[0].Accept(this) + ")";
+            string op;
+            switch (expression.ExpressionKind)
+            {
+                case DbExpressionKind.Plus: op = " + "; break;
+                case DbExpressionKind.Minus: op = " - "; break;
+                case DbExpressionKind.Multiply: op = " * "; break;
+                case DbExpressionKind.Divide: op = " / "; break;
+                default: op = " % "; break;
+            }
+            return "(" + expression.Arguments[0].Accept(this) + op + expression.Arguments[1].Accept(this) + ")";
+        }
+
+        public override string Visit(DbFunctionExpression expression)
+        {
+            var args = expression.Arguments.Select(a => a.Accept(this)).ToList();
+            if (expression.Function.NamespaceName != "Edm")
+                return expression.Function.Name + "(" + string.Join(", ", args) + ")";
+            switch (expression.Function.Name)
+            {
+                case "Contains": return "(strpos(" + args[0] + ", " + args[1] + ") > 0)";
+                case "ToUpper": return "upper(" + args[0] + ")";
+                default: throw new NotSupportedException("Edm." + expression.Function.Name);
+            }
+        }
+
+        public override string Visit(DbElementExpression expression)
+        {
+            var source = Relation(expression.Argument);
+            var alias = NewName("E");
+            return "(SELECT " + Quote(alias) + "." + Quote(source.Columns[0].Value) + " FROM " + source.Sql + " AS " + Quote(alias) + ")";
+        }
+
+        public override string Visit(DbIsEmptyExpression expression)
+        {
+            return "(NOT EXISTS (SELECT 1 FROM " + Relation(expression.Argument).Sql + " AS " + Quote(NewName("X")) + "))";
+        }
+
+        public override string Visit(DbExpression expression)
+        {
+            throw new NotSupportedException(expression.ExpressionKind.ToString());
+        }
+
+        public override string Visit(DbVariableReferenceExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbQuantifierExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbApplyExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbCrossJoinExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbDerefExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbDistinctExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbEntityRefExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbRefKeyExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbExceptExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbFilterExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbLambdaExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbGroupByExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbIntersectExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbIsOfExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbJoinExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbLimitExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbNewInstanceExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbOfTypeExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbProjectExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbRefExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbRelationshipNavigationExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbScanExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbSkipExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbSortExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbTreatExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbUnionAllExpression expression) { return Visit((DbExpression)expression); }
+
+        // ---- helpers ----
+
+        string NewName(string stem)
+        {
+            return stem + "_" + names++;
+        }
+
+        static string Quote(string name)
+        {
+            return "\"" + name.Replace("\"", "\"\"") + "\"";
+        }
+
+        static DbType DbTypeOf(TypeUsage type)
+        {
+            switch (((PrimitiveType)type.EdmType).PrimitiveTypeKind)
+            {
+                case PrimitiveTypeKind.Binary: return DbType.Binary;
+                case PrimitiveTypeKind.Boolean: return DbType.Boolean;
+                case PrimitiveTypeKind.Byte: return DbType.Byte;
+                case PrimitiveTypeKind.DateTime: return DbType.DateTime;
+                case PrimitiveTypeKind.Decimal: return DbType.Decimal;
+                case PrimitiveTypeKind.Double: return DbType.Double;
+                case PrimitiveTypeKind.Single: return DbType.Single;
+                case PrimitiveTypeKind.Int16: return DbType.Int16;
+                case PrimitiveTypeKind.Int32: return DbType.Int32;
+                case PrimitiveTypeKind.Int64: return DbType.Int64;
+                default: return DbType.String;
+            }
+        }
+    }
+}
