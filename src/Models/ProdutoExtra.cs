@@ -18,6 +18,7 @@ namespace WebAppRestObtaNo.Models
         public int ProExtProExtKey { get; set; }
 
         //FK de ProandutoExtra, o produto que está sendo anexado como extra
+        [ForeignKey("ProExtProExtKey")]
         public virtual Produto ProExtProduto { get; set; }
     }
 }

@@ -22,6 +22,7 @@ namespace WebAppRestObtaNo.Models
         public virtual Produto Produto { get; set; }
 
         //FK de empresa
+        [ForeignKey("ProVenRapEmpKey")]
         public virtual Empresa Empresa { get; set; }
     }
 }

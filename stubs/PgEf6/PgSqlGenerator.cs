@@ -465,7 +465,7 @@ namespace PgEf6
                 return expression.Function.Name + "(" + string.Join(", ", args) + ")";
             switch (expression.Function.Name)
             {
-                case "Contains": return "(strpos(" + args[0] + ", " + args[1] + ") > 0)";
+                case "IndexOf": return "strpos(" + args[1] + ", " + args[0] + ")";
                 case "ToUpper": return "upper(" + args[0] + ")";
                 default: throw new NotSupportedException("Edm." + expression.Function.Name);
             }

@@ -8,8 +8,8 @@ using System.Web.Security;
 namespace WebAppRestObtaNo.Models.Map
 {
     /// <summary>
-    /// Maps to "v_listasprecos", which by its name is a view. Rows are read with lispre_key alone
-    /// as the entity key.
+    /// Maps to "v_listasprecos", which by its name is a view. A row is keyed by its list, company
+    /// and product code.
     /// </summary>
     public class ListaPrecoMap : EntityTypeConfiguration<ListaPreco>
     {
@@ -17,9 +17,9 @@ namespace WebAppRestObtaNo.Models.Map
         {
             // Primary Key
             this.ToTable("v_listasprecos");
-            // If the view returns several rows with the same lispre_key, Entity Framework will
-            // return the same tracked instance for each of them.
-            this.HasKey(k => k.LisPreKey);
+            // The view returns one row for each product of a list at each company, so lispre_key
+            // alone would give the same tracked instance for all of them.
+            this.HasKey(k => new { k.LisPreKey, k.ProEmpKey, k.ProLisPreProCodigo });
             this.Property(p => p.LisPreKey).HasColumnName("lispre_key").HasColumnType("int4").IsRequired();
             this.Property(p => p.ProEmpKey).HasColumnName("proemp_emp_key").HasColumnType("int4").IsRequired();
             this.Property(p => p.LisPreNome).HasColumnName("lispre_nome").HasColumnType("varchar").IsRequired().HasMaxLength(20);
