@@ -63,13 +63,9 @@ namespace PgEf6
             if (insert != null)
             {
                 var table = Bind(insert.Target);
-                var sql = "INSERT INTO " + table.Source.Sql;
-                if (insert.SetClauses.Count == 0)
-                    sql += " DEFAULT VALUES";
-                else
-                    sql += " (" + string.Join(", ", insert.SetClauses.Cast<DbSetClause>().Select(s => Quote(((DbPropertyExpression)s.Property).Property.Name)))
-                        + ") VALUES (" + string.Join(", ", insert.SetClauses.Cast<DbSetClause>().Select(s => s.Value.Accept(this))) + ")";
-                return sql + Returning(insert.Returning);
+                return "INSERT INTO " + table.Source.Sql + " (" + string.Join(", ", insert.SetClauses.Cast<DbSetClause>().Select(s => Quote(((DbPropertyExpression)s.Property).Property.Name)))
+                    + ") VALUES (" + string.Join(", ", insert.SetClauses.Cast<DbSetClause>().Select(s => s.Value.Accept(this))) + ")"
+                    + Returning(insert.Returning);
             }
 
             var update = tree as DbUpdateCommandTree;
@@ -151,38 +147,11 @@ namespace PgEf6
                 return source;
             }
 
-            var sort = e as DbSortExpression;
-            if (sort != null)
-            {
-                var input = Bind(sort.Input);
-                return Same(input, "SELECT *" + From(input) + OrderBy(sort.SortOrder));
-            }
-
             var limit = e as DbLimitExpression;
             if (limit != null)
             {
-                var sorted = limit.Argument as DbSortExpression;
-                if (sorted != null)
-                {
-                    var input = Bind(sorted.Input);
-                    return Same(input, "SELECT *" + From(input) + OrderBy(sorted.SortOrder) + " LIMIT " + limit.Limit.Accept(this));
-                }
                 var scope = Bind(NewName("L"), Relation(limit.Argument));
                 return Same(scope, "SELECT *" + From(scope) + " LIMIT " + limit.Limit.Accept(this));
-            }
-
-            var skip = e as DbSkipExpression;
-            if (skip != null)
-            {
-                var input = Bind(skip.Input);
-                return Same(input, "SELECT *" + From(input) + OrderBy(skip.SortOrder) + " OFFSET " + skip.Count.Accept(this));
-            }
-
-            var distinct = e as DbDistinctExpression;
-            if (distinct != null)
-            {
-                var scope = Bind(NewName("D"), Relation(distinct.Argument));
-                return Same(scope, "SELECT DISTINCT *" + From(scope));
             }
 
             var join = e as DbJoinExpression;
@@ -190,28 +159,9 @@ namespace PgEf6
             {
                 var left = Bind(join.Left);
                 var right = Bind(join.Right);
-                var kind = join.ExpressionKind == DbExpressionKind.InnerJoin ? " INNER JOIN "
-                    : join.ExpressionKind == DbExpressionKind.LeftOuterJoin ? " LEFT OUTER JOIN " : " FULL OUTER JOIN ";
+                var kind = join.ExpressionKind == DbExpressionKind.InnerJoin ? " INNER JOIN " : " LEFT OUTER JOIN ";
                 return Joined(new[] { join.Left.VariableName, join.Right.VariableName },
                     left.Source.Sql + " AS " + Quote(left.Alias) + kind + right.Source.Sql + " AS " + Quote(right.Alias) + " ON " + join.JoinCondition.Accept(this));
-            }
-
-            var cross = e as DbCrossJoinExpression;
-            if (cross != null)
-            {
-                var items = cross.Inputs.Select(i => { var s = Bind(i); return s.Source.Sql + " AS " + Quote(s.Alias); }).ToList();
-                return Joined(cross.Inputs.Select(i => i.VariableName).ToArray(), string.Join(" CROSS JOIN ", items));
-            }
-
-            var apply = e as DbApplyExpression;
-            if (apply != null)
-            {
-                var input = Bind(apply.Input);
-                var applied = Bind(apply.Apply);
-                var kind = apply.ExpressionKind == DbExpressionKind.CrossApply ? " CROSS JOIN LATERAL " : " LEFT OUTER JOIN LATERAL ";
-                return Joined(new[] { apply.Input.VariableName, apply.Apply.VariableName },
-                    input.Source.Sql + " AS " + Quote(input.Alias) + kind + applied.Source.Sql + " AS " + Quote(applied.Alias)
-                    + (apply.ExpressionKind == DbExpressionKind.CrossApply ? "" : " ON TRUE"));
             }
 
             var group = e as DbGroupByExpression;
@@ -272,42 +222,17 @@ namespace PgEf6
                 input = Bind(project.Input);
             }
 
+            // EF hands over flat rows of columns.
+            var row = (DbNewInstanceExpression)project.Projection;
+            var properties = ((RowType)row.ResultType.EdmType).Properties;
             var select = new List<string>();
-            var row = project.Projection as DbNewInstanceExpression;
-            if (row != null && row.ResultType.EdmType is RowType)
+            for (int i = 0; i < row.Arguments.Count; i++)
             {
-                var properties = ((RowType)row.ResultType.EdmType).Properties;
-                for (int i = 0; i < row.Arguments.Count; i++)
-                    Column(properties[i].Name, row.Arguments[i], select, output);
-            }
-            else
-            {
-                Column("", project.Projection, select, output);
+                select.Add(row.Arguments[i].Accept(this) + " AS " + Quote(properties[i].Name));
+                if (output != null)
+                    output.Columns.Add(new KeyValuePair<string, string>(properties[i].Name, properties[i].Name));
             }
             return "SELECT " + string.Join(", ", select) + From(input) + orderBy;
-        }
-
-        void Column(string path, DbExpression value, List<string> select, Source output)
-        {
-            if (value.ResultType.EdmType is RowType)
-            {
-                // a whole row: all its columns, under the same path
-                string prefix;
-                var scope = Resolve(value, out prefix);
-                foreach (var column in scope.Source.Columns.Where(c => prefix == "" || c.Key.StartsWith(prefix + ".")))
-                {
-                    var key = path + "." + (prefix == "" ? column.Key : column.Key.Substring(prefix.Length + 1));
-                    var name = NewName("C");
-                    select.Add(Quote(scope.Alias) + "." + Quote(column.Value) + " AS " + Quote(name));
-                    if (output != null)
-                        output.Columns.Add(new KeyValuePair<string, string>(key, name));
-                }
-                return;
-            }
-            var columnName = path == "" ? NewName("C") : path;
-            select.Add(value.Accept(this) + " AS " + Quote(columnName));
-            if (output != null)
-                output.Columns.Add(new KeyValuePair<string, string>(path, columnName));
         }
 
         string OrderBy(IList<DbSortClause> clauses)
@@ -320,21 +245,10 @@ namespace PgEf6
             var function = aggregate as DbFunctionAggregate;
             if (function == null)
                 throw new NotSupportedException(aggregate.GetType().Name);
-            string name;
-            switch (function.Function.Name)
-            {
-                case "Count": name = "COUNT"; break;
-                case "BigCount": name = "COUNT"; break;
-                case "Sum": name = "SUM"; break;
-                case "Max": name = "MAX"; break;
-                case "Min": name = "MIN"; break;
-                case "Avg": name = "AVG"; break;
-                default: throw new NotSupportedException(function.Function.Name);
-            }
-            var sql = name + "(" + (function.Distinct ? "DISTINCT " : "") + string.Join(", ", function.Arguments.Select(a => a.Accept(this))) + ")";
-            if (function.Function.Name == "Count")
-                sql = "CAST(" + sql + " AS int4)";
-            return sql;
+            if (function.Function.Name != "Count")
+                throw new NotSupportedException(function.Function.Name);
+            // EF reads a Count as int4; PostgreSQL's count gives int8.
+            return "CAST(COUNT(" + string.Join(", ", function.Arguments.Select(a => a.Accept(this))) + ") AS int4)";
         }
 
         // ---- scalar nodes ----
@@ -342,17 +256,17 @@ namespace PgEf6
         // Finds the scope and the path below it that a chain of properties over a variable names.
         Scope Resolve(DbExpression e, out string path)
         {
-            var names = new List<string>();
+            var properties = new List<string>();
             while (e is DbPropertyExpression)
             {
                 var property = (DbPropertyExpression)e;
-                names.Insert(0, property.Property.Name);
+                properties.Insert(0, property.Property.Name);
                 e = property.Instance;
             }
             var variable = e as DbVariableReferenceExpression;
             if (variable == null)
                 throw new NotSupportedException(e.ExpressionKind.ToString());
-            path = string.Join(".", names);
+            path = string.Join(".", properties);
             return scopes[variable.VariableName];
         }
 
@@ -423,39 +337,9 @@ namespace PgEf6
             return "(" + expression.Item.Accept(this) + " IN (" + string.Join(", ", expression.List.Select(i => i.Accept(this))) + "))";
         }
 
-        public override string Visit(DbLikeExpression expression)
-        {
-            return "(" + expression.Argument.Accept(this) + " LIKE " + expression.Pattern.Accept(this)
-                + (expression.Escape is DbNullExpression ? "" : " ESCAPE " + expression.Escape.Accept(this)) + ")";
-        }
-
-        public override string Visit(DbCaseExpression expression)
-        {
-            var sql = "CASE";
-            for (int i = 0; i < expression.When.Count; i++)
-                sql += " WHEN " + expression.When[i].Accept(this) + " THEN " + expression.Then[i].Accept(this);
-            return sql + " ELSE " + expression.Else.Accept(this) + " END";
-        }
-
         public override string Visit(DbCastExpression expression)
         {
             return "CAST(" + expression.Argument.Accept(this) + " AS " + manifest.GetStoreType(expression.ResultType).EdmType.Name + ")";
-        }
-
-        public override string Visit(DbArithmeticExpression expression)
-        {
-            if (expression.ExpressionKind == DbExpressionKind.UnaryMinus)
-                return "(-" + expression.Arguments[0].Accept(this) + ")";
-            string op;
-            switch (expression.ExpressionKind)
-            {
-                case DbExpressionKind.Plus: op = " + "; break;
-                case DbExpressionKind.Minus: op = " - "; break;
-                case DbExpressionKind.Multiply: op = " * "; break;
-                case DbExpressionKind.Divide: op = " / "; break;
-                default: op = " % "; break;
-            }
-            return "(" + expression.Arguments[0].Accept(this) + op + expression.Arguments[1].Accept(this) + ")";
         }
 
         public override string Visit(DbFunctionExpression expression)
@@ -471,23 +355,16 @@ namespace PgEf6
             }
         }
 
-        public override string Visit(DbElementExpression expression)
-        {
-            var source = Relation(expression.Argument);
-            var alias = NewName("E");
-            return "(SELECT " + Quote(alias) + "." + Quote(source.Columns[0].Value) + " FROM " + source.Sql + " AS " + Quote(alias) + ")";
-        }
-
-        public override string Visit(DbIsEmptyExpression expression)
-        {
-            return "(NOT EXISTS (SELECT 1 FROM " + Relation(expression.Argument).Sql + " AS " + Quote(NewName("X")) + "))";
-        }
-
         public override string Visit(DbExpression expression)
         {
             throw new NotSupportedException(expression.ExpressionKind.ToString());
         }
 
+        public override string Visit(DbLikeExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbCaseExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbArithmeticExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbElementExpression expression) { return Visit((DbExpression)expression); }
+        public override string Visit(DbIsEmptyExpression expression) { return Visit((DbExpression)expression); }
         public override string Visit(DbVariableReferenceExpression expression) { return Visit((DbExpression)expression); }
         public override string Visit(DbQuantifierExpression expression) { return Visit((DbExpression)expression); }
         public override string Visit(DbApplyExpression expression) { return Visit((DbExpression)expression); }

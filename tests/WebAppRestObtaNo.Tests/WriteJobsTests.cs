@@ -70,6 +70,7 @@ namespace WebAppRestObtaNo.Tests
             var put = service.Send(HttpMethod.Put, "api/coletagens/" + key, new { ColKey = key, ColDataAbe = "2026-01-01T10:00:00", ColDataFec = "2026-01-02T18:00:00", ColEmpKey = 2 });
             Assert.Equal(204, (int)put.StatusCode);
             Assert.Equal(2, service.Json("api/coletagens/" + key).GetProperty("ColEmpKey").GetInt32());
+            Assert.Equal(404, (int)service.Send(HttpMethod.Put, "api/coletagens/" + (key + 9), new { ColKey = key + 9, ColEmpKey = 2 }).StatusCode);
 
             var deleted = service.Send(HttpMethod.Delete, "api/coletagens/" + key, null);
             Assert.Equal(key, Service.Body(deleted).GetProperty("ColKey").GetInt32());
