@@ -7,7 +7,6 @@ cd "$top"
 bash db/setup.sh
 dotnet build src/WebAppRestObtaNo.csproj -nologo -v quiet
 mkdir -p host/run
-export MONO_IOMAP=all
 nohup fastcgi-mono-server4 /applications=/:"$top/src" /socket=tcp:127.0.0.1:9000 \
     > host/run/fastcgi.log 2>&1 &
 echo $! > host/run/fastcgi.pid

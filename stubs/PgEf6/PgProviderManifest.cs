@@ -17,12 +17,8 @@ namespace PgEf6
 @"<?xml version='1.0' encoding='utf-8'?>
 <ProviderManifest Namespace='PostgreSQL' xmlns='http://schemas.microsoft.com/ado/2006/04/edm/providermanifest'>
   <Types>
-    <Type Name='bool' PrimitiveTypeKind='Boolean' />
     <Type Name='int2' PrimitiveTypeKind='Int16' />
     <Type Name='int4' PrimitiveTypeKind='Int32' />
-    <Type Name='int8' PrimitiveTypeKind='Int64' />
-    <Type Name='float4' PrimitiveTypeKind='Single' />
-    <Type Name='float8' PrimitiveTypeKind='Double' />
     <Type Name='numeric' PrimitiveTypeKind='Decimal'>
       <FacetDescriptions>
         <Precision Minimum='1' Maximum='1000' DefaultValue='28' Constant='false' />
@@ -104,13 +100,8 @@ namespace PgEf6
             Facet facet;
             switch (kind)
             {
-                case PrimitiveTypeKind.Boolean: return TypeUsage.CreateDefaultTypeUsage(StoreType("bool"));
-                case PrimitiveTypeKind.Byte:
                 case PrimitiveTypeKind.Int16: return TypeUsage.CreateDefaultTypeUsage(StoreType("int2"));
                 case PrimitiveTypeKind.Int32: return TypeUsage.CreateDefaultTypeUsage(StoreType("int4"));
-                case PrimitiveTypeKind.Int64: return TypeUsage.CreateDefaultTypeUsage(StoreType("int8"));
-                case PrimitiveTypeKind.Single: return TypeUsage.CreateDefaultTypeUsage(StoreType("float4"));
-                case PrimitiveTypeKind.Double: return TypeUsage.CreateDefaultTypeUsage(StoreType("float8"));
                 case PrimitiveTypeKind.Binary: return TypeUsage.CreateBinaryTypeUsage(StoreType("bytea"), false);
                 case PrimitiveTypeKind.DateTime: return TypeUsage.CreateDateTimeTypeUsage(StoreType("timestamp"), null);
                 case PrimitiveTypeKind.Decimal:

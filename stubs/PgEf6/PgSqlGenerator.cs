@@ -409,15 +409,10 @@ namespace PgEf6
             switch (((PrimitiveType)type.EdmType).PrimitiveTypeKind)
             {
                 case PrimitiveTypeKind.Binary: return DbType.Binary;
-                case PrimitiveTypeKind.Boolean: return DbType.Boolean;
-                case PrimitiveTypeKind.Byte: return DbType.Byte;
                 case PrimitiveTypeKind.DateTime: return DbType.DateTime;
                 case PrimitiveTypeKind.Decimal: return DbType.Decimal;
-                case PrimitiveTypeKind.Double: return DbType.Double;
-                case PrimitiveTypeKind.Single: return DbType.Single;
                 case PrimitiveTypeKind.Int16: return DbType.Int16;
                 case PrimitiveTypeKind.Int32: return DbType.Int32;
-                case PrimitiveTypeKind.Int64: return DbType.Int64;
                 default: return DbType.String;
             }
         }
