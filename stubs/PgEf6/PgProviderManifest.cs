@@ -70,52 +70,48 @@ namespace PgEf6
 
         public override TypeUsage GetEdmType(TypeUsage storeType)
         {
-            var store = (PrimitiveType)storeType.EdmType;
-            var edm = PrimitiveType.GetEdmPrimitiveType(store.PrimitiveTypeKind);
-            Facet facet;
-            switch (store.PrimitiveTypeKind)
-            {
-                case PrimitiveTypeKind.String:
-                    if (store.Name == "varchar" && storeType.Facets.TryGetValue("MaxLength", false, out facet) && facet.Value is int)
-                        return TypeUsage.CreateStringTypeUsage(edm, true, false, (int)facet.Value);
-                    return TypeUsage.CreateStringTypeUsage(edm, true, false);
-                case PrimitiveTypeKind.Decimal:
-                    Facet scale;
-                    if (storeType.Facets.TryGetValue("Precision", false, out facet) && facet.Value is byte
-                        && storeType.Facets.TryGetValue("Scale", false, out scale) && scale.Value is byte)
-                        return TypeUsage.CreateDecimalTypeUsage(edm, (byte)facet.Value, (byte)scale.Value);
-                    return TypeUsage.CreateDecimalTypeUsage(edm);
-                case PrimitiveTypeKind.Binary:
-                    return TypeUsage.CreateBinaryTypeUsage(edm, false);
-                case PrimitiveTypeKind.DateTime:
-                    return TypeUsage.CreateDateTimeTypeUsage(edm, null);
-                default:
-                    return TypeUsage.CreateDefaultTypeUsage(edm);
-            }
+            return Like(PrimitiveType.GetEdmPrimitiveType(((PrimitiveType)storeType.EdmType).PrimitiveTypeKind), storeType);
         }
 
         public override TypeUsage GetStoreType(TypeUsage edmType)
         {
             var kind = ((PrimitiveType)edmType.EdmType).PrimitiveTypeKind;
-            Facet facet;
             switch (kind)
             {
-                case PrimitiveTypeKind.Int16: return TypeUsage.CreateDefaultTypeUsage(StoreType("int2"));
-                case PrimitiveTypeKind.Int32: return TypeUsage.CreateDefaultTypeUsage(StoreType("int4"));
-                case PrimitiveTypeKind.Binary: return TypeUsage.CreateBinaryTypeUsage(StoreType("bytea"), false);
-                case PrimitiveTypeKind.DateTime: return TypeUsage.CreateDateTimeTypeUsage(StoreType("timestamp"), null);
-                case PrimitiveTypeKind.Decimal:
-                    Facet scale;
-                    if (edmType.Facets.TryGetValue("Precision", false, out facet) && facet.Value is byte
-                        && edmType.Facets.TryGetValue("Scale", false, out scale) && scale.Value is byte)
-                        return TypeUsage.CreateDecimalTypeUsage(StoreType("numeric"), (byte)facet.Value, (byte)scale.Value);
-                    return TypeUsage.CreateDecimalTypeUsage(StoreType("numeric"));
+                case PrimitiveTypeKind.Int16: return Like(StoreType("int2"), edmType);
+                case PrimitiveTypeKind.Int32: return Like(StoreType("int4"), edmType);
+                case PrimitiveTypeKind.Binary: return Like(StoreType("bytea"), edmType);
+                case PrimitiveTypeKind.DateTime: return Like(StoreType("timestamp"), edmType);
+                case PrimitiveTypeKind.Decimal: return Like(StoreType("numeric"), edmType);
                 case PrimitiveTypeKind.String:
-                    if (edmType.Facets.TryGetValue("MaxLength", false, out facet) && facet.Value is int)
-                        return TypeUsage.CreateStringTypeUsage(StoreType("varchar"), true, false, (int)facet.Value);
-                    return TypeUsage.CreateStringTypeUsage(StoreType("text"), true, false);
+                    return Like(StoreType(edmType.Facets["MaxLength"].Value is int ? "varchar" : "text"), edmType);
                 default:
                     throw new NotSupportedException("No PostgreSQL type for " + kind);
+            }
+        }
+
+        // The type with the length, precision and scale that the other one has.
+        static TypeUsage Like(PrimitiveType type, TypeUsage other)
+        {
+            Facet facet, scale;
+            switch (type.PrimitiveTypeKind)
+            {
+                case PrimitiveTypeKind.String:
+                    if (type.Name != "text" && other.EdmType.Name != "text"
+                        && other.Facets.TryGetValue("MaxLength", false, out facet) && facet.Value is int)
+                        return TypeUsage.CreateStringTypeUsage(type, true, false, (int)facet.Value);
+                    return TypeUsage.CreateStringTypeUsage(type, true, false);
+                case PrimitiveTypeKind.Decimal:
+                    if (other.Facets.TryGetValue("Precision", false, out facet) && facet.Value is byte
+                        && other.Facets.TryGetValue("Scale", false, out scale) && scale.Value is byte)
+                        return TypeUsage.CreateDecimalTypeUsage(type, (byte)facet.Value, (byte)scale.Value);
+                    return TypeUsage.CreateDecimalTypeUsage(type);
+                case PrimitiveTypeKind.Binary:
+                    return TypeUsage.CreateBinaryTypeUsage(type, false);
+                case PrimitiveTypeKind.DateTime:
+                    return TypeUsage.CreateDateTimeTypeUsage(type, null);
+                default:
+                    return TypeUsage.CreateDefaultTypeUsage(type);
             }
         }
 
