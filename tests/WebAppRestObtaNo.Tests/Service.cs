@@ -82,7 +82,7 @@ namespace WebAppRestObtaNo.Tests
         {
             var response = Get(path);
             Assert.Equal(200, (int)response.StatusCode);
-            return JsonDocument.Parse(response.Content.ReadAsStringAsync().Result).RootElement;
+            return Body(response);
         }
 
         public HttpResponseMessage Send(HttpMethod method, string path, object body)
