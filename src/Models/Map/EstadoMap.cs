@@ -18,7 +18,8 @@ namespace WebAppRestObtaNo.Models.Map
             // Primary Key
             this.ToTable("ufs");
             this.HasKey(p => p.UfsCodigo);
-            this.Property(p => p.UfsCodigo).HasColumnName("ufs_codigo").HasColumnType("int4").IsRequired();
+            this.Property(p => p.UfsCodigo).HasColumnName("ufs_codigo").HasColumnType("int4").IsRequired()
+              .HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             // Two characters fits a state abbreviation.
             this.Property(p => p.UfsUf).HasColumnName("ufs_uf").HasColumnType("varchar").HasMaxLength(2).IsOptional();
             this.Property(p => p.UfsNome).HasColumnName("ufs_nome").HasColumnType("varchar").HasMaxLength(30).IsOptional();
