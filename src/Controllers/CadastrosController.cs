@@ -39,7 +39,7 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Error(ex.GetType().ToString());
                 logger.Error(ex.Message);
-                return null;
+                throw;
             }
         }
 
@@ -71,6 +71,15 @@ namespace WebAppRestObtaNo.Controllers
         // DELETE: api/Cadastros/5
         public void Delete(int id)
         {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
 

@@ -39,7 +39,7 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Error(ex.GetType().ToString());
                 logger.Error(ex.Message);
-                return null;
+                throw;
             }
         }
 
@@ -56,6 +56,15 @@ namespace WebAppRestObtaNo.Controllers
         // DELETE: api/Cidades/5
         public void Delete(int id)
         {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
 

@@ -49,7 +49,7 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Error(ex.GetType().ToString());
                 logger.Error(ex.Message);
-                return null;
+                throw;
             }
 
         }

@@ -30,7 +30,7 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Info("ERRO: GetComandas()");
                 logger.Error(exc.Message);
-                return null;
+                throw;
             }
         }
 
@@ -48,7 +48,7 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Info("ERRO: GetComandas(int numMesa) - Parametro: " + numMesa.ToString());
                 logger.Error(exc.Message);
-                return null;
+                throw;
             }
         }
 
@@ -78,6 +78,15 @@ namespace WebAppRestObtaNo.Controllers
             }
 
             return CreatedAtRoute("DefaultApi", new { id = comanda.ComKey }, comanda);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private int GetParGarcom()

@@ -48,5 +48,14 @@ namespace WebAppRestObtaNo.Controllers
                 return BadRequest();
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -29,5 +29,14 @@ namespace WebAppRestObtaNo.Controllers
         }
 
         private DbCtx db = new DbCtx();
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

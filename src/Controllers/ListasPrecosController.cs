@@ -27,8 +27,17 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Error(exc.GetType().ToString());
                 logger.Error(exc.Message);
-                return null;
+                throw;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

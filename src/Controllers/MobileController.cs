@@ -48,5 +48,14 @@ namespace WebAppRestObtaNo.Controllers
 
             return CreatedAtRoute("DefaultApi", new { id = mobile.MobKey }, mobile);
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

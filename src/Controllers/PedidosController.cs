@@ -22,7 +22,7 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Error(exc.GetType().ToString());
                 logger.Error(exc.Message);
-                return null;
+                throw;
             }
         }
 
@@ -39,6 +39,15 @@ namespace WebAppRestObtaNo.Controllers
         // DELETE: api/Pedidos/5
         public void Delete(int id)
         {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -21,7 +21,10 @@ namespace WebAppRestObtaNo.Controllers
                 ProdutoImagem64 p = new ProdutoImagem64();
                 p.ProImaKey = produtoImagem.ProImaKey;
                 p.ProImaProKey = produtoImagem.ProImaProKey;
-                p.ProImaImagem = Convert.ToBase64String(produtoImagem.ProImaImagem);
+                if (produtoImagem.ProImaImagem != null)
+                {
+                    p.ProImaImagem = Convert.ToBase64String(produtoImagem.ProImaImagem);
+                }
                 p.ProImaDataMud = produtoImagem.ProImaDataMud;
                 return p;
             }
@@ -53,9 +56,18 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Error(exc.GetType().ToString());
                 logger.Error(exc.Message);
-                return null;
+                throw;
             }
 
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

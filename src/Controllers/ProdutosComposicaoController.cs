@@ -18,13 +18,13 @@ namespace WebAppRestObtaNo.Controllers
         {
             try
             {
-                return db.ProdutosComposicao.OrderBy(p => p.ProComKey);
+                return db.ProdutosComposicao.OrderBy(p => p.ProComKey).ToList().AsQueryable();
             }
             catch (Exception exc)
             {
                 logger.Error(exc.GetType().ToString());
                 logger.Error(exc.Message);
-                return null;
+                throw;
             }
         }
 
@@ -32,14 +32,23 @@ namespace WebAppRestObtaNo.Controllers
         {
             try
             {
-                return db.ProdutosComposicao.Where(p => p.ProComProKey == idProduto).OrderBy(p => p.ProComNome);
+                return db.ProdutosComposicao.Where(p => p.ProComProKey == idProduto).OrderBy(p => p.ProComNome).ToList().AsQueryable();
             }
             catch (Exception exc)
             {
                 logger.Error(exc.GetType().ToString());
                 logger.Error(exc.Message);
-                return null;
+                throw;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -19,13 +19,13 @@ namespace WebAppRestObtaNo.Controllers
         {
             try
             {
-                return db.Produtos.OrderBy(p => p.ProNomeEcf);
+                return db.Produtos.OrderBy(p => p.ProNomeEcf).ToList().AsQueryable();
             }
             catch (Exception e)
             {
                 logger.Error(e.GetType().ToString());
                 logger.Error(e.Message);
-                return null;
+                throw;
             }
         }
 
@@ -84,14 +84,23 @@ namespace WebAppRestObtaNo.Controllers
         {
             try
             {
-                return db.Produtos.Where(p => p.ProGruCodigo == codGrupo).OrderBy(p => p.ProNomeEcf);
+                return db.Produtos.Where(p => p.ProGruCodigo == codGrupo).OrderBy(p => p.ProNomeEcf).ToList().AsQueryable();
             }
             catch (Exception e)
             {
                 logger.Error(e.GetType().ToString());
                 logger.Error(e.Message);
-                return null;
+                throw;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Error(e.GetType().ToString());
                 logger.Error(e.Message);
-                return null;
+                throw;
             }
         }
 
@@ -62,6 +62,15 @@ namespace WebAppRestObtaNo.Controllers
                 logger.Error(e.Message);
                 return null;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -30,5 +30,14 @@ namespace WebAppRestObtaNo.Controllers
                 return null;
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

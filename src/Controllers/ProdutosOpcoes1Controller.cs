@@ -26,7 +26,7 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Error(e.GetType().ToString());
                 logger.Error(e.Message);
-                return null;
+                throw;
             }
         }
 
@@ -41,8 +41,17 @@ namespace WebAppRestObtaNo.Controllers
             {
                 logger.Error(e.GetType().ToString());
                 logger.Error(e.Message);
-                return null;
+                throw;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
     }

@@ -26,5 +26,14 @@ namespace WebAppRestObtaNo.Controllers
                 return null;
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -102,7 +102,10 @@ namespace WebAppRestObtaNo.Controllers
             produtoVendaRapida.ProVenRapProKey = pvr64.ProVenRapProKey;
             produtoVendaRapida.ProVenRapEmpKey = pvr64.ProVenRapEmpKey;
             produtoVendaRapida.ProVenRapNome = pvr64.ProVenRapNome;
-            produtoVendaRapida.ProVenRapImagem = Convert.FromBase64String(pvr64.ProVenRapImagem);
+            if (pvr64.ProVenRapImagem != null)
+            {
+                produtoVendaRapida.ProVenRapImagem = Convert.FromBase64String(pvr64.ProVenRapImagem);
+            }
             return produtoVendaRapida;
         }
     }

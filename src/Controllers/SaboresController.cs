@@ -14,5 +14,14 @@ namespace WebAppRestObtaNo.Controllers
         {
             return db.Sabores.Where(p => p.SabExc == 0).OrderBy(p => p.SabNome);
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

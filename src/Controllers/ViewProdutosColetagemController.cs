@@ -122,7 +122,7 @@ namespace WebAppRestObtaNo.Controllers
                     {
                         logger.Error(e.InnerException.Message);
                     }
-                    return null;
+                    throw;
                }
             }
         }

@@ -143,6 +143,18 @@ namespace WebAppRestObtaNo.Tests
 
             var again = service.Send(HttpMethod.Post, "api/comandas", new { ComMesa = 5, ComEmpKey = 1 });
             Assert.Equal(open, Service.Body(again).GetProperty("ComKey").GetInt32());
+
+            // Without the settings row the lookup of the open tab fails: no second tab is opened.
+            service.Sql("DELETE FROM gerais");
+            try
+            {
+                Assert.Equal(500, (int)service.Send(HttpMethod.Post, "api/comandas", new { ComMesa = 5, ComEmpKey = 1 }).StatusCode);
+            }
+            finally
+            {
+                service.Sql("INSERT INTO gerais (ger_rest_mesas, ger_pedirobscomandasitens, ger_solicitargarcommesa, ger_descontomaximo, "
+                    + "ger_conferirestoque, ger_exigirclientepedidos, ger_modofilial) VALUES (0, 0, 0, 0, 0, 0, 0)");
+            }
             Assert.Equal(1L, service.Sql("SELECT count(*) FROM comandas WHERE com_mesa = 5"));
         }
     }
