@@ -17,7 +17,7 @@ namespace WebAppRestObtaNo.Models
         /// </summary>
         public int ProExtProExtKey { get; set; }
 
-        //FK de ProandutoExtra, o produto que está sendo anexado como extra
+        //FK de ProdutoExtra, o produto que está sendo anexado como extra
         [ForeignKey("ProExtProExtKey")]
         public virtual Produto ProExtProduto { get; set; }
     }

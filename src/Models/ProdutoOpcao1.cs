@@ -5,7 +5,7 @@ using System.Web;
 namespace WebAppRestObtaNo.Models
 {
     /// <summary>
-    /// First-level option of a product; the name ProdutoOpcao1 differs from this file name.
+    /// First-level option of a product.
     /// </summary>
     public class ProdutoOpcao1
     {

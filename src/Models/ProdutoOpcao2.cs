@@ -5,7 +5,7 @@ using System.Web;
 namespace WebAppRestObtaNo.Models
 {
     /// <summary>
-    /// Second-level option of a product; the name ProdutoOpcao2 differs from this file name.
+    /// Second-level option of a product.
     /// </summary>
     public class ProdutoOpcao2
     {
