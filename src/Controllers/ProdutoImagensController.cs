@@ -41,13 +41,11 @@ namespace WebAppRestObtaNo.Controllers
         {
             try
             {
-                List<ProdutoImagem> lista = new List<ProdutoImagem>();
+                List<ProdutoImagem> lista = db.ProdutoImagens.Where(p => p.ProImaProKey == id).ToList();
                 List<ProdutoImagem64> listaProdutoImagem64 = new List<ProdutoImagem64>();
-                lista = db.ProdutoImagens.Where(p => p.ProImaProKey == id).ToList();
                 foreach (ProdutoImagem pi in lista)
                 {
-                    ProdutoImagem64 p = GetProdutoImagem64(pi);
-                    listaProdutoImagem64.Add(p);
+                    listaProdutoImagem64.Add(GetProdutoImagem64(pi));
                 }
 
                 return listaProdutoImagem64;

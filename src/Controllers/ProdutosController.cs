@@ -63,8 +63,7 @@ namespace WebAppRestObtaNo.Controllers
                 Produto[] arrayPro = queryPro.ToArray();
                 if (arrayPro.Count() > 0)
                 {
-                    Produto produto = arrayPro[0];
-                    return Ok(produto);
+                    return Ok(arrayPro[0]);
                 }
                 else
                 {

@@ -19,11 +19,10 @@ namespace WebAppRestObtaNo.Controllers
         {
             try
             {
-                List<ProdutoEmpresa> produtos = (from p in db.ProdutosEmpresa
-                                                 where p.ProEmpEmpKey == idEmpresa &&
-                                                       idProdutos.Contains(p.ProEmpProKey)
-                                                 select p).ToList();
-                return produtos;
+                return (from p in db.ProdutosEmpresa
+                        where p.ProEmpEmpKey == idEmpresa &&
+                              idProdutos.Contains(p.ProEmpProKey)
+                        select p).ToList();
             }
             catch(Exception e)
             {

@@ -21,7 +21,7 @@ namespace WebAppRestObtaNo.Controllers
                 try
                 {
                     string codigoSemZeros = codigo.TrimStart(new Char[] { '0' });
-                    ViewProdutoColeta viewProd = new ViewProdutoColeta();
+                    ViewProdutoColeta viewProd;
                     if (geralProduto == 0)
                     {
                         viewProd = db.ViewProdutosColeta.Where(p => (p.EmpId == idEmpresa) && (p.ProCodigo == codigoSemZeros)).FirstOrDefault();
