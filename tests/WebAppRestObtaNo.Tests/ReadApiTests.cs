@@ -4,11 +4,11 @@ using Xunit;
 namespace WebAppRestObtaNo.Tests
 {
     [Collection("Service")]
-    public class ReadJobsTests
+    public class ReadApiTests
     {
         readonly Service service;
 
-        public ReadJobsTests(Service service)
+        public ReadApiTests(Service service)
         {
             this.service = service;
         }

@@ -6,11 +6,11 @@ using Xunit;
 namespace WebAppRestObtaNo.Tests
 {
     [Collection("Service")]
-    public class WriteJobsTests
+    public class WriteApiTests
     {
         readonly Service service;
 
-        public WriteJobsTests(Service service)
+        public WriteApiTests(Service service)
         {
             this.service = service;
         }
